@@ -85,10 +85,9 @@ namespace PelriRia.SCF
 
         public void OnDisconnection(ext_DisconnectMode RemoveMode, ref System.Array custom)
         {
-            // Excel 12 is the version with the Ribbon, so there is no toolbar state to save. If
-            // CmdBar was never created (licence check failed), this dereferences null on other
-            // versions.
-            if (!ExcelApp.Version.Contains("12."))
+            // Excel 12 is the version with the Ribbon, so there is no toolbar state to save, and
+            // neither is there when CmdBar was never created (licence check failed).
+            if (CmdBar != null && !ExcelApp.Version.Contains("12."))
             {
                 Settings.Default.CommandBarTop = CmdBar.Top;
                 Settings.Default.CommandBarLeft = CmdBar.Left;
@@ -153,6 +152,53 @@ namespace PelriRia.SCF
 
         public void OnBeginShutdown(ref System.Array custom)
         {
+        }
+
+        private void CreateCommandBar()
+        {
+            // Excel 12 has the ribbon in place of toolbars.
+            if (ExcelApp.Version.Contains("12."))
+                return;
+
+            CmdBar = ExcelApp.CommandBars.Add(Strings.AddinName, Type.Missing, Type.Missing, true);
+            SearchBtn = CreateButton(CmdBar.Controls, "", Resources.similar);
+            SearchBtn.Click += new Office._CommandBarButtonEvents_ClickEventHandler(SearchBtn_Click);
+
+            helpPopup = (Office.CommandBarPopup)CmdBar.Controls.Add(Office.MsoControlType.msoControlPopup, Type.Missing, Type.Missing, Type.Missing, true);
+            helpButton = CreateButton(helpPopup.Controls, "", Resources.help);
+            helpButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(helpButton_Click);
+            aboutButton = CreateButton(helpPopup.Controls, "", null);
+            aboutButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(aboutButton_Click);
+            // A Ministry licence needs no registration, as on the ribbon.
+            if (GetRegistrationVisible(null))
+            {
+                registrationButton = CreateButton(helpPopup.Controls, "", Resources.register);
+                registrationButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(registrationButton_Click);
+            }
+            licenseButton = CreateButton(helpPopup.Controls, "", Resources.license_agreement);
+            licenseButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(licenseButton_Click);
+            homepageButton = CreateButton(helpPopup.Controls, "", Resources.web_page);
+            homepageButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(homepageButton_Click);
+
+            langPopup = (Office.CommandBarPopup)CmdBar.Controls.Add(Office.MsoControlType.msoControlPopup, Type.Missing, Type.Missing, Type.Missing, true);
+            enLangButton = CreateLangButton(langPopup.Controls, "en-US", null);
+            enLangButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(enLangButton_Click);
+            ruLangButton = CreateLangButton(langPopup.Controls, "ru-RU", null);
+            ruLangButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(ruLangButton_Click);
+
+            updateButtonCaptions();
+
+            // CommandBarTop stays -1 until OnDisconnection has saved a position.
+            if (Settings.Default.CommandBarTop != -1)
+            {
+                CmdBar.Position = Settings.Default.CommandBarPosition;
+                CmdBar.RowIndex = Settings.Default.CommandBarRowIndex;
+                CmdBar.Top = Settings.Default.CommandBarTop;
+                CmdBar.Left = Settings.Default.CommandBarLeft;
+                CmdBar.Visible = Settings.Default.CommandBarVisible;
+            }
+            else
+                CmdBar.Visible = true;
         }
 
         private void helpButton_Click(Office.CommandBarButton Ctrl, ref bool CancelDefault)

@@ -50,9 +50,7 @@ namespace PelriRia.SCF
                     colorName = Utils.getString("Black");
                     break;
                 case 53:
-                    // The key is spelled "Brawn" while the bitmap resource is "Brown", so the
-                    // string table must use this exact key.
-                    colorName = Utils.getString("Brawn");
+                    colorName = Utils.getString("Brown");
                     break;
                 case 52:
                     colorName = Utils.getString("OliveGreen");

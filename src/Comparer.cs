@@ -4,6 +4,7 @@ using Microsoft.Office.Interop.Excel;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using y = Microsoft.Office.Interop.Excel;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using Microsoft.Win32;
 using System.Windows.Forms;
@@ -48,6 +49,63 @@ namespace PelriRia.SCF
             // The cast throws if the stored Language value is not a string.
             if (obj != null) settings.cultureInfo = (string)obj;
             return settings;
+        }
+    }
+    /// <summary>
+    /// Puts each cell's text into the group of the first earlier cell it is similar to, or into a
+    /// group of its own.
+    /// </summary>
+    public class Comparer
+    {
+        public bool Cancel;
+        //every cell found similar to an earlier one, by address
+        public Dictionary<string, cellinfo> allDupes = new Dictionary<string, cellinfo>();
+        //percent mode only: similar cells by normalized value
+        public Dictionary<string, cellinfo> allDupesByValue = new Dictionary<string, cellinfo>();
+        //the first cell of each group, in the order found
+        public List<cellinfo> cells = new List<cellinfo>();
+
+        bool abs;
+        int diff;
+        double percent;
+        bool strict;
+
+        public Comparer(bool abs, int diff, double percent, bool strict)
+        {
+            this.abs = abs;
+            this.diff = diff;
+            this.percent = percent;
+            this.strict = strict;
+        }
+
+        public void Compare(string text, string address, int row, int column)
+        {
+            // Unless strict, case and surrounding or repeated white space do not count.
+            string normalized = strict ? text : Regex.Replace(text.Trim().ToLower(), @"\s+", " ");
+            if (normalized == "")
+                return;
+            cellinfo known;
+            if (!abs && allDupesByValue.TryGetValue(normalized, out known))
+            {
+                // comparePercent would add the same value to allDupesByValue again, so the cell
+                // joins that value's group here.
+                cellinfo cell = new cellinfo(address, text, normalized, this);
+                cell.Row = row;
+                cell.Column = column;
+                known.parent.Add(cell);
+                allDupes.Add(address, cell);
+                return;
+            }
+            foreach (cellinfo first in cells)
+            {
+                if (abs ? first.compareAbs(text, normalized, address, diff, row, column)
+                    : first.comparePercent(text, normalized, address, percent, row, column))
+                    return;
+            }
+            cellinfo alone = new cellinfo(address, text, normalized, this);
+            alone.Row = row;
+            alone.Column = column;
+            cells.Add(alone);
         }
     }
     /// <summary>
