@@ -175,7 +175,7 @@ namespace Microsoft.Office.Interop.Excel
             }
             set
             {
-                foreach (Cell cell in Each(true))
+                foreach (Cell cell in Each())
                     cell.Value = value;
             }
         }
@@ -239,15 +239,11 @@ namespace Microsoft.Office.Interop.Excel
             return "$" + letters + "$" + row;
         }
 
-        // Every cell of the range, area by area and row by row; create adds the cells not yet stored.
-        internal IEnumerable<Cell> Each(bool create)
+        // Every cell of the range, area by area and row by row, stored from now on.
+        internal IEnumerable<Cell> Each()
         {
             foreach (Range cell in this)
-            {
-                Cell stored = sheet.Get(cell.Row, cell.Column, create);
-                if (stored != null)
-                    yield return stored;
-            }
+                yield return sheet.Get(cell.Row, cell.Column, true);
         }
 
         public IEnumerator GetEnumerator()
@@ -297,10 +293,10 @@ namespace Microsoft.Office.Interop.Excel
 
         public object ColorIndex
         {
-            get { return range.Each(true).First().ColorIndex; }
+            get { return range.Each().First().ColorIndex; }
             set
             {
-                foreach (Cell cell in range.Each(true))
+                foreach (Cell cell in range.Each())
                     cell.ColorIndex = value;
             }
         }
@@ -318,20 +314,20 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Bold
         {
-            get { return range.Each(true).First().Bold; }
+            get { return range.Each().First().Bold; }
             set
             {
-                foreach (Cell cell in range.Each(true))
+                foreach (Cell cell in range.Each())
                     cell.Bold = value;
             }
         }
 
         public object Italic
         {
-            get { return range.Each(true).First().Italic; }
+            get { return range.Each().First().Italic; }
             set
             {
-                foreach (Cell cell in range.Each(true))
+                foreach (Cell cell in range.Each())
                     cell.Italic = value;
             }
         }
