@@ -27,6 +27,8 @@ namespace PelriRia.SCF {
 		private System.Windows.Forms.Button applyButton;
 		private System.Windows.Forms.Button closeButton;
 
+		private System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResultsDialog));
+
 		public Excel.Application ExcelApp;
 		public Excel.Worksheet worksheet;
 		public ProgressDialog progressDialog;
@@ -71,13 +73,13 @@ namespace PelriRia.SCF {
 			// 
 			// listView
 			// 
-			this.addressColumn.Text = "Address";
+			resources.ApplyResources(this.addressColumn, "addressColumn");
 			this.addressColumn.Width = 180;
-			this.valueColumn.Text = "Value";
+			resources.ApplyResources(this.valueColumn, "valueColumn");
 			this.valueColumn.Width = 140;
-			this.actionColumn.Text = "Action";
+			resources.ApplyResources(this.actionColumn, "actionColumn");
 			this.actionColumn.Width = 130;
-			this.newValueColumn.Text = "New value";
+			resources.ApplyResources(this.newValueColumn, "newValueColumn");
 			this.newValueColumn.Width = 130;
 			this.listView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.listView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.addressColumn, this.valueColumn, this.actionColumn, this.newValueColumn });
@@ -103,7 +105,7 @@ namespace PelriRia.SCF {
 			this.boldBox.AutoSize = true;
 			this.boldBox.Location = new System.Drawing.Point(222, 330);
 			this.boldBox.Name = "boldBox";
-			this.boldBox.Text = "Bold";
+			resources.ApplyResources(this.boldBox, "boldBox");
 			// 
 			// italicBox
 			// 
@@ -111,7 +113,7 @@ namespace PelriRia.SCF {
 			this.italicBox.AutoSize = true;
 			this.italicBox.Location = new System.Drawing.Point(290, 330);
 			this.italicBox.Name = "italicBox";
-			this.italicBox.Text = "Italic";
+			resources.ApplyResources(this.italicBox, "italicBox");
 			// 
 			// setActionButton
 			// 
@@ -119,7 +121,7 @@ namespace PelriRia.SCF {
 			this.setActionButton.Location = new System.Drawing.Point(362, 326);
 			this.setActionButton.Name = "setActionButton";
 			this.setActionButton.Size = new System.Drawing.Size(120, 23);
-			this.setActionButton.Text = "Set action";
+			resources.ApplyResources(this.setActionButton, "setActionButton");
 			this.setActionButton.Click += new System.EventHandler(this.setActionButton_Click);
 			// 
 			// valueBox
@@ -135,7 +137,7 @@ namespace PelriRia.SCF {
 			this.setValueButton.Location = new System.Drawing.Point(222, 358);
 			this.setValueButton.Name = "setValueButton";
 			this.setValueButton.Size = new System.Drawing.Size(130, 23);
-			this.setValueButton.Text = "Set this value";
+			resources.ApplyResources(this.setValueButton, "setValueButton");
 			this.setValueButton.Click += new System.EventHandler(this.setValueButton_Click);
 			// 
 			// groupValueButton
@@ -144,7 +146,7 @@ namespace PelriRia.SCF {
 			this.groupValueButton.Location = new System.Drawing.Point(362, 358);
 			this.groupValueButton.Name = "groupValueButton";
 			this.groupValueButton.Size = new System.Drawing.Size(120, 23);
-			this.groupValueButton.Text = "Set group's value";
+			resources.ApplyResources(this.groupValueButton, "groupValueButton");
 			this.groupValueButton.Click += new System.EventHandler(this.groupValueButton_Click);
 			// 
 			// applyButton
@@ -153,7 +155,7 @@ namespace PelriRia.SCF {
 			this.applyButton.Location = new System.Drawing.Point(456, 392);
 			this.applyButton.Name = "applyButton";
 			this.applyButton.Size = new System.Drawing.Size(75, 23);
-			this.applyButton.Text = "Apply";
+			resources.ApplyResources(this.applyButton, "applyButton");
 			this.applyButton.Click += new System.EventHandler(this.applyButton_Click);
 			// 
 			// closeButton
@@ -162,7 +164,7 @@ namespace PelriRia.SCF {
 			this.closeButton.Location = new System.Drawing.Point(537, 392);
 			this.closeButton.Name = "closeButton";
 			this.closeButton.Size = new System.Drawing.Size(75, 23);
-			this.closeButton.Text = "Close";
+			resources.ApplyResources(this.closeButton, "closeButton");
 			this.closeButton.Click += new System.EventHandler(this.closeButton_Click);
 			// 
 			// ResultsDialog
@@ -180,7 +182,7 @@ namespace PelriRia.SCF {
 			this.Controls.Add(this.applyButton);
 			this.Controls.Add(this.closeButton);
 			this.Name = "ResultsDialog";
-			this.Text = "Similar Data Finder";
+			resources.ApplyResources(this, "$this");
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ResultsDialog_FormClosed);
 			this.ResumeLayout(false);
 			this.PerformLayout();
@@ -193,7 +195,7 @@ namespace PelriRia.SCF {
 		/// </summary>
 		public void loadList() {
 			actionBox.Items.Clear();
-			actionBox.Items.AddRange(new object[] { new DeleteEntireRowAction().getActionName(), new DeleteEntireColumnAction().getActionName(), new ClearCellAction().getActionName(), "No action", new ChangeCellFontAction().getActionName(), new ChangeCellBackgroundAction().getActionName() });
+			actionBox.Items.AddRange(new object[] { new DeleteEntireRowAction().getActionName(), new DeleteEntireColumnAction().getActionName(), new ClearCellAction().getActionName(), resources.GetString("NoAction"), new ChangeCellFontAction().getActionName(), new ChangeCellBackgroundAction().getActionName() });
 			listView.BeginUpdate();
 			listView.Items.Clear();
 			listView.Groups.Clear();
@@ -276,11 +278,11 @@ namespace PelriRia.SCF {
 				Button okButton = new Button();
 				okButton.DialogResult = DialogResult.OK;
 				okButton.Location = new Point(102, 128);
-				okButton.Text = "OK";
+				okButton.Text = resources.GetString("ColorOK");
 				Button cancelButton = new Button();
 				cancelButton.DialogResult = DialogResult.Cancel;
 				cancelButton.Location = new Point(183, 128);
-				cancelButton.Text = "Cancel";
+				cancelButton.Text = resources.GetString("ColorCancel");
 				dialog.Controls.AddRange(new Control[] { page, okButton, cancelButton });
 				dialog.AcceptButton = okButton;
 				dialog.CancelButton = cancelButton;

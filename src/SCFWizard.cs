@@ -43,6 +43,7 @@ namespace PelriRia.SCF {
 		}
 
 		private void InitializeComponent() {
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SCFWizard));
 			this.label1 = new System.Windows.Forms.Label();
 			this.rangeBox = new System.Windows.Forms.TextBox();
 			this.selectButton = new System.Windows.Forms.Button();
@@ -63,7 +64,7 @@ namespace PelriRia.SCF {
 			this.label1.AutoSize = true;
 			this.label1.Location = new System.Drawing.Point(12, 12);
 			this.label1.Name = "label1";
-			this.label1.Text = "Range to search:";
+			resources.ApplyResources(this.label1, "label1");
 			// 
 			// rangeBox
 			// 
@@ -85,7 +86,7 @@ namespace PelriRia.SCF {
 			this.absButton.Checked = true;
 			this.absButton.Location = new System.Drawing.Point(10, 22);
 			this.absButton.Name = "absButton";
-			this.absButton.Text = "Absolute, characters:";
+			resources.ApplyResources(this.absButton, "absButton");
 			// 
 			// diffBox
 			// 
@@ -100,7 +101,7 @@ namespace PelriRia.SCF {
 			this.percentButton.AutoSize = true;
 			this.percentButton.Location = new System.Drawing.Point(10, 50);
 			this.percentButton.Name = "percentButton";
-			this.percentButton.Text = "Percent of the longer value:";
+			resources.ApplyResources(this.percentButton, "percentButton");
 			// 
 			// percentBox
 			// 
@@ -119,21 +120,21 @@ namespace PelriRia.SCF {
 			this.groupBox1.Location = new System.Drawing.Point(12, 62);
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.Size = new System.Drawing.Size(360, 80);
-			this.groupBox1.Text = "Difference";
+			resources.ApplyResources(this.groupBox1, "groupBox1");
 			// 
 			// strictBox
 			// 
 			this.strictBox.AutoSize = true;
 			this.strictBox.Location = new System.Drawing.Point(12, 150);
 			this.strictBox.Name = "strictBox";
-			this.strictBox.Text = "Strict (compare values exactly, case and spaces included)";
+			resources.ApplyResources(this.strictBox, "strictBox");
 			// 
 			// helpButton
 			// 
 			this.helpButton.Location = new System.Drawing.Point(12, 182);
 			this.helpButton.Name = "helpButton";
 			this.helpButton.Size = new System.Drawing.Size(75, 23);
-			this.helpButton.Text = "Help";
+			resources.ApplyResources(this.helpButton, "helpButton");
 			this.helpButton.Click += new System.EventHandler(this.helpButton_Click);
 			// 
 			// searchButton
@@ -141,7 +142,7 @@ namespace PelriRia.SCF {
 			this.searchButton.Location = new System.Drawing.Point(216, 182);
 			this.searchButton.Name = "searchButton";
 			this.searchButton.Size = new System.Drawing.Size(75, 23);
-			this.searchButton.Text = "Search";
+			resources.ApplyResources(this.searchButton, "searchButton");
 			this.searchButton.Click += new System.EventHandler(this.searchButton_Click);
 			// 
 			// cancelButton
@@ -150,7 +151,7 @@ namespace PelriRia.SCF {
 			this.cancelButton.Location = new System.Drawing.Point(297, 182);
 			this.cancelButton.Name = "cancelButton";
 			this.cancelButton.Size = new System.Drawing.Size(75, 23);
-			this.cancelButton.Text = "Cancel";
+			resources.ApplyResources(this.cancelButton, "cancelButton");
 			this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
 			// 
 			// SCFWizard
@@ -170,7 +171,7 @@ namespace PelriRia.SCF {
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "SCFWizard";
-			this.Text = "Similar Data Finder";
+			resources.ApplyResources(this, "$this");
 			this.Load += new System.EventHandler(this.SCFWizard_Load);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SCFWizard_FormClosed);
 			this.groupBox1.ResumeLayout(false);

@@ -161,6 +161,22 @@ namespace PelriRia.SCF.Tests
         }
 
         [Fact]
+        public void LanguageChangeSwitchesTheSearchWindowsToRussianAndBack()
+        {
+            Addin addin = Host.Connect(Host.NewExcel());
+
+            Host.Answering(() => addin.OnLanguageChange(new RibbonControl { Tag = "ru-RU" }));
+            Assert.Equal(new[] { "Найти", "Применить", "Отмена" }, ButtonTexts());
+            Host.Answering(() => addin.OnLanguageChange(new RibbonControl { Tag = "en-US" }));
+            Assert.Equal(new[] { "Search", "Apply", "Cancel" }, ButtonTexts());
+        }
+
+        private static string[] ButtonTexts()
+        {
+            return new[] { Host.Find<Button>(new SCFWizard(), "searchButton").Text, Host.Find<Button>(new ResultsDialog(), "applyButton").Text, Host.Find<Button>(new ProgressDialog(), "button1").Text };
+        }
+
+        [Fact]
         public void HomepageOpensTheProductPageInTheBrowser()
         {
             // Debian's Mono runs no URL handler, but it starts a program whose path under the
