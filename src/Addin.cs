@@ -291,6 +291,10 @@ namespace PelriRia.SCF
 
                 PelriRia.Tools.InvokeMemberHelper.SetPropertyInternational(button, "Picture", PelriRia.Tools.CustomAxHost.GetIPictureDispFromImage(iconImage));
                 PelriRia.Tools.InvokeMemberHelper.SetPropertyInternational(button, "Mask", PelriRia.Tools.CustomAxHost.GetIPictureDispFromImage(iconMask));
+                // The pictures hold their own copies, so the GDI handles are released here.
+                iconImage.Dispose();
+                iconMask.Dispose();
+                icoOut.Dispose();
             }
             catch { }
         }
@@ -298,8 +302,8 @@ namespace PelriRia.SCF
         private void SearchBtn_Click(Microsoft.Office.Core.CommandBarButton Ctrl, ref bool CancelDefault)
         {
             // Both the toolbar and the ribbon entry points share this static flag, so only one
-            // wizard runs at a time. Search clears it on early exit. Otherwise it stays set until
-            // something outside this method resets it.
+            // wizard runs at a time. Search clears it on early exit or error. Otherwise it stays
+            // set until something outside this method resets it.
             if (isWizardRunning)
                 return;
 
@@ -348,7 +352,7 @@ namespace PelriRia.SCF
 
                 wizard.ExcelApp = ExcelApp;
                 // This cast assumes the selection is a cell range. Selecting a chart or shape
-                // makes it throw, and the catch below shows the error.
+                // makes it throw, and the catch below shows the error and frees Start again.
                 wizard.CurSelection = (Excel.Range)ExcelApp.Selection;
                 wizard.worksheet = wizard.CurSelection.Worksheet;
 
@@ -366,6 +370,7 @@ namespace PelriRia.SCF
             {
                 string str = String.Format("Message: {0}\n\nStackTrace:\n{1}", e.Message, e.StackTrace);
                 MessageBox.Show(str, e.Source);
+                isWizardRunning = false;
             }
             finally
             {
@@ -520,6 +525,8 @@ namespace PelriRia.SCF
 
                 Bitmap iconImage = icoOut.ToBitmap();
                 img = PelriRia.Tools.CustomAxHost.GetIPictureDispFromImage(iconImage);
+                iconImage.Dispose();
+                icoOut.Dispose();
             }
             catch { }
             return img;

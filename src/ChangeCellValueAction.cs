@@ -9,8 +9,8 @@ namespace PelriRia.SCF {
 
 		/// <summary>
 		/// range and settings are ignored; cells come from comparer.allDupes. A non-empty
-		/// manualValue beats rightValue, and empty strings leave the cell untouched. Any exception
-		/// silently skips all remaining cells.
+		/// manualValue beats rightValue, and empty strings leave the cell untouched. An exception
+		/// is shown and skips all remaining cells.
 		/// </summary>
 		public override void runAction(Excel.Range range, GeneralActionSettings settings) {
 			try {
@@ -32,7 +32,9 @@ namespace PelriRia.SCF {
 				}
 
 
-			} catch (Exception) {
+			} catch (Exception e) {
+				string str = string.Format("Message: {0}\n\nStackTrace:\n{1}", e.Message, e.StackTrace);
+				MessageBox.Show(str, e.Source);
 			}
 		}
 

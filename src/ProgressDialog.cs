@@ -118,7 +118,8 @@ namespace PelriRia.SCF {
 		/// <summary>
 		/// adr holds book/sheet/range references joined by the first character of the culture's
 		/// list separator. The first pass only totals cell counts, so the progress maximum is set
-		/// before the second pass searches. Exceptions are swallowed unless debug is set.
+		/// before the second pass searches. Exceptions go on to doSearch, which shows them and
+		/// leaves the run incomplete.
 		/// </summary>
 		public void SearchStrRange(String adr) {
 			bool debug = false;
@@ -149,6 +150,7 @@ namespace PelriRia.SCF {
 				string str = string.Format("Message: {0}\n\nStackTrace:\n{1}",e.Message,e.StackTrace);
 				MessageBox.Show(str,e.Source);
 				}
+				throw;
 			}
 		}
 
@@ -276,7 +278,9 @@ namespace PelriRia.SCF {
 				try {
 					results.loadList();
 					results.Show();
-				} catch (Exception) {
+				} catch (Exception e) {
+					string str = string.Format("Message: {0}\n\nStackTrace:\n{1}", e.Message, e.StackTrace);
+					MessageBox.Show(str, e.Source);
 				}
 			}
 			this.Close();

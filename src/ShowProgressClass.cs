@@ -46,9 +46,8 @@ namespace PelriRia.SCF {
 
 
 		/// <summary>
-		/// Redraws at most about once a second. ts.Seconds is the 0–59 component, so a 60.5 s gap
-		/// reads as 0. Example: min 0, max 200, pos 50 gives 50/200*100+1 = 26; anything over 100
-		/// is clamped.
+		/// Redraws at most about once a second, and always once pos reaches max. Example: min 0,
+		/// max 200, pos 50 gives 50/200*100+1 = 26; anything over 100 is clamped.
 		/// </summary>
 		private void Refresh() {
 
@@ -57,7 +56,7 @@ namespace PelriRia.SCF {
 			TimeSpan ts = (System.DateTime.Now - previousProgressChange);
 			total = (int)Math.Abs(this.max - this.min);
 			currentPos = (int)(((pos - min) / total) * barSize + 1);
-			if (ts.Seconds >= 1) {
+			if (ts.TotalSeconds >= 1 || currentPos > barSize) {
 				this.currentPos = currentPos;
 				if (this.currentPos > barSize) {
 					this.currentPos = barSize;

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using PelriRia.SCF.Properties;
 using Xunit;
@@ -44,12 +46,46 @@ namespace PelriRia.SCF.Tests
         }
 
         [Fact]
-        public void StartWithNoWorkbookSaysSoAndLeavesStartFree()
+        public void SearchThatFailsShowsTheErrorAndNoResults()
+        {
+            Excel.Application excel = Host.NewExcel("Smith", "Smyth");
+            Addin addin = Host.Connect(excel);
+            addin.OnStart(null);
+            SCFWizard wizard = Host.Open<SCFWizard>();
+            // The second area repeats a cell of the first, which the comparer cannot take twice.
+            Host.Find<TextBox>(wizard, "rangeBox").Text = "[Book1]Sheet1!$A$1:$A$2,[Book1]Sheet1!$A$2";
+            bool answered = false;
+            DateTime end = DateTime.Now.AddSeconds(10);
+            List<string> shown = Host.Answering(delegate
+            {
+                Host.Find<Button>(wizard, "searchButton").PerformClick();
+                while (!answered && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }, form => { answered = true; form.Close(); });
+
+            Assert.Single(shown);
+            Assert.DoesNotContain(Application.OpenForms.OfType<ResultsDialog>(), f => f.Visible);
+            Host.Find<Button>(Application.OpenForms.OfType<ProgressDialog>().Single(), "button1").PerformClick();
+            Assert.False(Addin.isWizardRunning);
+        }
+
+        [Fact]
+        public void StartWithNoWorkbookOrNoCellsSelectedSaysSoAndLeavesStartFree()
         {
             Addin addin = Host.Connect(new Excel.Application());
 
             List<string> shown = Host.Answering(() => addin.OnStart(null));
             Assert.Equal(Utils.getString("NoWorkBooksOpen"), shown.Single());
+            Assert.False(Addin.isWizardRunning);
+
+            // A shape selected in place of cells.
+            Excel.Application excel = Host.NewExcel("a");
+            typeof(Excel.Application).GetProperty("Selection").SetValue(excel, new object());
+            addin = Host.Connect(excel);
+            Assert.Single(Host.Answering(() => addin.OnStart(null)));
             Assert.False(Addin.isWizardRunning);
         }
     }

@@ -108,12 +108,13 @@ namespace PelriRia.Tools
         {
             if (image == null)
                 return null;
-            return new ImagePictureDisp(image);
+            return new ImagePictureDisp(new Bitmap(image));
         }
     }
 
     /// <summary>
-    /// An OLE picture that holds an Image. Mono's AxHost has no COM to make a real one.
+    /// An OLE picture that holds its own copy of an Image, as a real one holds its own bitmap.
+    /// Mono's AxHost has no COM to make a real one.
     /// </summary>
     public class ImagePictureDisp : stdole.IPictureDisp
     {
