@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Excel;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using y = Microsoft.Office.Interop.Excel;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Office.Interop.Excel;
 using Application = Microsoft.Office.Interop.Excel.Application;
-using y = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 
 namespace PelriRia.SCF
