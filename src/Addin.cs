@@ -258,8 +258,7 @@ namespace PelriRia.SCF
             // whatever the current UI language is.
             CultureInfo culture = new CultureInfo(cultureId);
 
-            Office.CommandBarButton result = CreateButton(controls, culture.NativeName, btnIcon);
-            return result;
+            return CreateButton(controls, culture.NativeName, btnIcon);
         }
 
         private Office.CommandBarButton CreateButton(Office.CommandBarControls controls, string caption, Icon btnIcon)
@@ -313,13 +312,11 @@ namespace PelriRia.SCF
 
         private void Search()
         {
-            string msg;
             // With no active workbook there is no selection to search. The flag is released here
             // so the button works again.
             if (ExcelApp.ActiveWorkbook == null)
             {
-                msg = Utils.getString("NoWorkBooksOpen");
-                MessageBox.Show(msg);
+                MessageBox.Show(Utils.getString("NoWorkBooksOpen"));
                 isWizardRunning = false;
                 return;
             }
@@ -473,8 +470,7 @@ namespace PelriRia.SCF
         /// </summary>
         public void OnLanguageChange(IRibbonControl ctrl)
         {
-            string lang = ctrl.Tag;
-            InstData.ChangeLanguage(lang);
+            InstData.ChangeLanguage(ctrl.Tag);
         }
 
         public static void SetLang(string lang)

@@ -46,28 +46,23 @@ namespace PelriRia.SCF
 
         public override string getActionName()
         {
-            var actionName = Utils.getString("ChangeCellFontAction_Name") + " " + getBoldItalic();
-            return actionName;
+            return Utils.getString("ChangeCellFontAction_Name") + " " + getBoldItalic();
         }
 
         private string getBoldItalic()
         {
-            string boldItalic;
             // A suffix is added only for the value 1, so any other value adds no suffix.
             if (this.bold == 1 && this.italic == 1)
             {
-                boldItalic = Utils.getString("BoldAndItalic");
-                return boldItalic;
+                return Utils.getString("BoldAndItalic");
             }
             else if (this.bold == 1)
             {
-                boldItalic = Utils.getString("Bold");
-                return boldItalic;
+                return Utils.getString("Bold");
             }
             else if (this.italic == 1)
             {
-                boldItalic = Utils.getString("Italic");
-                return boldItalic;
+                return Utils.getString("Italic");
             }
             return "";
         }

@@ -39,8 +39,7 @@ namespace PelriRia.SCF {
 		}
 
 		public override string getActionName() {
-			string name = Utils.getString("ChangeCellValueAction_Name")+" "+newValue;
-			return name;
+			return Utils.getString("ChangeCellValueAction_Name")+" "+newValue;
 		}
 	}
 

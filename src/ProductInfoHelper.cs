@@ -10,8 +10,7 @@ namespace PelriRia.SCF
             get
             {
                 // Homepage and ProductHomepageUrl use separate keys and can differ.
-                string sHomepageUrl = Utils.getString("Homepage");
-                return sHomepageUrl;
+                return Utils.getString("Homepage");
             }
         }
 
@@ -22,8 +21,7 @@ namespace PelriRia.SCF
         {
             get
             {
-                string sProductHomePageUrl = Utils.getString("ProductHomepageUrl");
-                return sProductHomePageUrl;
+                return Utils.getString("ProductHomepageUrl");
             }
         }
 
@@ -34,8 +32,7 @@ namespace PelriRia.SCF
         {
             get
             {
-                string sPurchaseUrl = Utils.getString("PurchaseUrl");
-                return sPurchaseUrl;
+                return Utils.getString("PurchaseUrl");
             }
         }
 
@@ -46,8 +43,7 @@ namespace PelriRia.SCF
         {
             get
             {
-                string sSupportUrlPelriRia = Utils.getString("SupportUrlPelriRia");
-                return sSupportUrlPelriRia;
+                return Utils.getString("SupportUrlPelriRia");
             }
         }
     }

@@ -165,11 +165,9 @@ namespace PelriRia.SCF {
 		/// </summary>
 		private void doSearch() {
 			try {
-				searcher = null;
 				searcher = new Searcher();
 				searcher.showProgress = new ShowProgressClass(this);
 
-				comparer = null;
 				comparer = new Comparer(this.abs, this.diff, this.percent, this.strict);
 				this.SetOperationText(Utils.getString("SearchProgress"));
 

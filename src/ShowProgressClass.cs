@@ -51,16 +51,14 @@ namespace PelriRia.SCF {
 		/// </summary>
 		private void Refresh() {
 
-			int currentPos,  barSize;
-			barSize = 100;
+			int barSize = 100;
 			TimeSpan ts = (System.DateTime.Now - previousProgressChange);
 			total = (int)Math.Abs(this.max - this.min);
-			currentPos = (int)(((pos - min) / total) * barSize + 1);
+			int currentPos = (int)(((pos - min) / total) * barSize + 1);
 			if (ts.TotalSeconds >= 1 || currentPos > barSize) {
 				this.currentPos = currentPos;
 				if (this.currentPos > barSize) {
 					this.currentPos = barSize;
-					currentPos = barSize;
 				}
 				form.SetPos(this.currentPos);
 
@@ -72,9 +70,7 @@ namespace PelriRia.SCF {
 		
 
 		private void SetProgressText() {
-			string progressText;
-			progressText = MakeProgressText();
-			form.SetProgressText(progressText);
+			form.SetProgressText(MakeProgressText());
 		}
 
 		/// <summary>
@@ -82,8 +78,7 @@ namespace PelriRia.SCF {
 		/// have run first, or elapsed time counts from DateTime.MinValue.
 		/// </summary>
 		private string MakeProgressText() {
-			string progressText;
-			progressText = Utils.getString("ProgressString");			
+			string progressText = Utils.getString("ProgressString");
 
 			TimeSpan timeSpentSpanValue = CalcElapsedTime();
 			TimeSpan remainingTimeSpanValue = CalcRemainigTime();
@@ -123,9 +118,7 @@ namespace PelriRia.SCF {
 		}
 
 		private System.TimeSpan CalcElapsedTime() {
-			DateTime dtmEnd = DateTime.Now;
-			TimeSpan timeSpentSpanValue = dtmEnd - startingTime;
-			return timeSpentSpanValue;
+			return DateTime.Now - startingTime;
 		}
 
 	}
