@@ -60,9 +60,9 @@ namespace PelriRia.SCF {
 		/// Office colour index is stored, not the Color.
 		/// </summary>
 		private void officeColorPicker1_SelectedColorChanged(object sender, EventArgs e) {
-			ChangeCellBackGroundSettings chccbgs = (ChangeCellBackGroundSettings)settings;
-			if (chccbgs == null) return;
-			chccbgs.color = officeColorPicker1.ColorIndex;
+			ChangeCellBackGroundSettings backgroundSettings = (ChangeCellBackGroundSettings)settings;
+			if (backgroundSettings == null) return;
+			backgroundSettings.color = officeColorPicker1.ColorIndex;
 		}
 	}
 }

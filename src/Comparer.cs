@@ -130,11 +130,11 @@ namespace PelriRia.SCF
             comparer = _comparer;
         }
         //comparison action called by comparer
-        public bool compareAbs(string cellvalue, string normalizedvalue, string address, int treshold, int _Row, int _Column)
+        public bool compareAbs(string cellvalue, string normalizedvalue, string address, int threshold, int _Row, int _Column)
         {
             // On a match the new cell becomes a child of this one, and this cell stops being a
             // lone entry.
-            if (Distance.absLD(normalizedvalue, normalizedValue, treshold))
+            if (Distance.absLD(normalizedvalue, normalizedValue, threshold))
             {
                 cellinfo cell = new cellinfo(address, cellvalue, normalizedvalue, comparer);
                 cell.Row = _Row;
@@ -148,11 +148,11 @@ namespace PelriRia.SCF
             }
             return false;
         }
-        public bool comparePercent(string cellvalue, string normalizedvalue, string address, double treshold, int _Row, int _Column)
+        public bool comparePercent(string cellvalue, string normalizedvalue, string address, double threshold, int _Row, int _Column)
         {
             // Unlike compareAbs, a match here is also recorded in allDupesByValue under its
             // normalized value.
-            if (Distance.percentLD(normalizedvalue, normalizedValue, treshold))
+            if (Distance.percentLD(normalizedvalue, normalizedValue, threshold))
             {
                 cellinfo cell = new cellinfo(address, cellvalue, normalizedvalue, comparer);
                 cell.Row = _Row;

@@ -21,29 +21,29 @@ namespace PelriRia.SCF
             while (str != "")
             {
                 // Only the first character of the list separator is used to split.
-                string[] columns = str.Split(Culture.GetListSeparator()[0]);
+                string[] references = str.Split(Culture.GetListSeparator()[0]);
 
-                if (columns.Length <= 0)
+                if (references.Length <= 0)
                 {
                     return;
                 }
 
-                string firstBookSheet = Utils.getBookAndSheetPart(columns[0]);
-                string secondBookSheet = "";
-                string theFirstSheet = "";
-                foreach (string column in columns)
+                string firstBookSheet = Utils.getBookAndSheetPart(references[0]);
+                string otherReferences = "";
+                string firstSheetReferences = "";
+                foreach (string reference in references)
                 {
-                    if (Utils.getBookAndSheetPart(column) == firstBookSheet)
+                    if (Utils.getBookAndSheetPart(reference) == firstBookSheet)
                     {
-                        theFirstSheet = Utils.AppendStrToRangeStr(theFirstSheet, column);
+                        firstSheetReferences = Utils.AppendStrToRangeStr(firstSheetReferences, reference);
                     }
                     else
                     {
-                        secondBookSheet = Utils.AppendStrToRangeStr(secondBookSheet, column);
+                        otherReferences = Utils.AppendStrToRangeStr(otherReferences, reference);
                     }
                 }
 
-                var range = Utils.getRange(theFirstSheet, true);
+                var range = Utils.getRange(firstSheetReferences, true);
                 // A null range is skipped, and the remaining references are still processed.
                 if (range != null)
                 {
@@ -51,7 +51,7 @@ namespace PelriRia.SCF
                 }
                 // The first reference always matches its own group, so each pass shortens str and
                 // the loop ends.
-                str = secondBookSheet;
+                str = otherReferences;
             }
         }
         public abstract string getActionName();

@@ -124,24 +124,23 @@ namespace PelriRia.SCF {
 		public void SearchStrRange(String adr) {
 			bool debug = false;
 			Excel.Range r = null;
-			string[] bookSheetRangeSettings;
-			bookSheetRangeSettings = adr.Split(Culture.GetListSeparator()[0]);
+			string[] bookSheetRanges = adr.Split(Culture.GetListSeparator()[0]);
 			try {
-				int range_count = 0;
+				int cellCount = 0;
 
-				foreach (string bookSheetRange in bookSheetRangeSettings) {
+				foreach (string bookSheetRange in bookSheetRanges) {
 					r = Utils.getRangeFromBookSheetRange(bookSheetRange);
 					if (r != null) {
-						range_count += r.Count;
+						cellCount += r.Count;
 					};
 				}
 
 				searcher.showProgress.min = 0;
-				searcher.showProgress.max = range_count;
+				searcher.showProgress.max = cellCount;
 				searcher.showProgress.Start();
 
 
-				foreach (string bookSheetRange in bookSheetRangeSettings) {
+				foreach (string bookSheetRange in bookSheetRanges) {
 					r = Utils.getRangeFromBookSheetRange(bookSheetRange);
 					searcher.SearchRange(r, comparer);
 				}

@@ -81,7 +81,7 @@ namespace PelriRia.SCF {
 			string progressText = Utils.getString("ProgressString");
 
 			TimeSpan timeSpentSpanValue = CalcElapsedTime();
-			TimeSpan remainingTimeSpanValue = CalcRemainigTime();
+			TimeSpan remainingTimeSpanValue = CalcRemainingTime();
 			
 			progressText = progressText.Replace("%HOURS%", timeSpentSpanValue.Hours.ToString("00"));
 			progressText = progressText.Replace("%MINUTES%", timeSpentSpanValue.Minutes.ToString("00"));
@@ -99,18 +99,18 @@ namespace PelriRia.SCF {
 		/// after 60 s is 5 per second, so 700/5 = 140 s, shown as 00:02:20. The result is zero once
 		/// pos reaches max.
 		/// </summary>
-		private System.TimeSpan CalcRemainigTime() {
-			double remainingSeconds,currentPosition;
+		private System.TimeSpan CalcRemainingTime() {
+			double remainingSeconds,unitsPerSecond;
 			TimeSpan timeComplete = CalcElapsedTime();
 			int position = (int)(pos - min);
 			int length = (int)(max - min);
-			currentPosition = position / timeComplete.TotalSeconds;
-			if (0 == currentPosition) {
-				currentPosition = 0.1;
+			unitsPerSecond = position / timeComplete.TotalSeconds;
+			if (0 == unitsPerSecond) {
+				unitsPerSecond = 0.1;
 			}
 			TimeSpan timeRemaining = new TimeSpan(0);
 			if (length > position) {
-				remainingSeconds = ((length - position) /  currentPosition);
+				remainingSeconds = ((length - position) /  unitsPerSecond);
 				if (remainingSeconds < 0) remainingSeconds = 0;
 				timeRemaining = TimeSpan.FromSeconds((int)remainingSeconds);
 			}
