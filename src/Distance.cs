@@ -3,12 +3,12 @@ using System;
 namespace PelriRia.SCF
 {
     /// <summary>
-    /// Distance meassure between two strings
+    /// Distance measure between two strings
     /// </summary>
     public class Distance
     {
         /// <summary>
-        /// Levensthein distance function
+        /// Levenshtein distance function
         /// Define the absolute distance between two strings
         /// </summary>
         /// <param name="s">String</param>
@@ -63,7 +63,7 @@ namespace PelriRia.SCF
         }
 
         /// <summary>
-        /// Levensthein distance function
+        /// Levenshtein distance function
         /// define if the absolute distance between two strings is <= distance
         /// </summary>
         /// <param name="s">String</param>
@@ -83,12 +83,12 @@ namespace PelriRia.SCF
         }
 
         /// <summary>
-        /// Levensthein distance function
-        /// Define if the relative distance between two strings is <= extended precentage
+        /// Levenshtein distance function
+        /// Define if the relative distance between two strings is <= extended percentage
         /// </summary>
         /// <param name="s">String</param>
         /// <param name="t">String</param>
-        /// <param name="p">Precentage</param>
+        /// <param name="p">Percentage</param>
         public static bool percentLD(string s, string t, double p)
         {
             // The length gap is a lower bound on LD, so it is tested first as a cheap filter.

@@ -5,7 +5,7 @@ namespace OfficePickers.ColorPicker
 {
 	#region SelectableColor class
 	/// <summary>
-	/// Represents a <see cref="Color"/> that can be selected and is th epart of a collection.
+	/// Represents a <see cref="Color"/> that can be selected and is the part of a collection.
 	/// </summary>
 	internal class SelectableColor
 	{
@@ -40,7 +40,7 @@ namespace OfficePickers.ColorPicker
 		/// <summary>
 		/// Gets or sets whether the color is selected.
 		/// </summary>
-		/// <value>True if the color is selected, otehrwise false. Default is false.</value>
+		/// <value>True if the color is selected, otherwise false. Default is false.</value>
 		public bool Selected
 		{
 			get
@@ -57,7 +57,7 @@ namespace OfficePickers.ColorPicker
 		/// <summary>
 		/// Gets or sets whether the color is hot tracked.
 		/// </summary>
-		/// <value>True if the color is hot tracked, otehrwise false. Default is false.</value>
+		/// <value>True if the color is hot tracked, otherwise false. Default is false.</value>
 		public bool HotTrack
 		{
 			get
